@@ -1,0 +1,93 @@
+using System;
+using Il2CppInterop.Common.Attributes;
+using Il2CppInterop.Runtime;
+using Il2CppInterop.Runtime.InteropTypes.Arrays;
+using Il2CppInterop.Runtime.Runtime;
+using MELRERO.Animations.FrameworksAndDrivers;
+
+namespace MELRERO.Animation.Installer.PureInstaller;
+
+public class SimpleAnimationInstaller : Zenject.Installer<SimpleAnimationPlayer, SimpleAnimationInstaller>
+{
+    private static readonly nint NativeFieldInfoPtr__simpleAnimationPlayer;
+
+    private static readonly nint NativeMethodInfoPtr__ctor_Public_Void_SimpleAnimationPlayer_0;
+
+    private static readonly nint NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0;
+
+    // Methods
+    [CallerCount(0)]
+    [CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 902109, XrefRangeEnd = 902113, MetadataInitTokenRva = 0, MetadataInitFlagRva = 0)]
+    public unsafe SimpleAnimationInstaller(SimpleAnimationPlayer simpleAnimationPlayer)
+        : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<SimpleAnimationInstaller>.NativeClassPtr))
+    {
+        var array = stackalloc IntPtr[1];
+        *array = IL2CPP.Il2CppObjectBaseToPtr(simpleAnimationPlayer);
+        IntPtr intPtr2 = IntPtr.Zero;
+        IntPtr intPtr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_SimpleAnimationPlayer_0,
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)array, ref intPtr2);
+        Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+    }
+
+    [CallerCount(0)]
+    [CachedScanResults(RefRangeStart = 0, RefRangeEnd = 0, XrefRangeStart = 902113, XrefRangeEnd = 902166, MetadataInitTokenRva = 0, MetadataInitFlagRva = 0)]
+    public unsafe override void InstallBindings()
+    {
+        IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+        IntPtr intPtr2 = IntPtr.Zero;
+        IntPtr intPtr = IL2CPP.il2cpp_runtime_invoke(
+            IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this),
+                NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this),
+            null, ref intPtr2);
+        Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+    }
+
+    static SimpleAnimationInstaller()
+    {
+        Il2CppClassPointerStore<SimpleAnimationInstaller>.NativeClassPtr =
+            IL2CPP.GetIl2CppClass("ST.Animation.Installer.dll", "ST.Animation.Installer.PureInstaller",
+                "SimpleAnimationInstaller");
+        IL2CPP.il2cpp_runtime_class_init(Il2CppClassPointerStore<SimpleAnimationInstaller>.NativeClassPtr);
+        NativeFieldInfoPtr__simpleAnimationPlayer =
+            IL2CPP.GetIl2CppField(Il2CppClassPointerStore<SimpleAnimationInstaller>.NativeClassPtr,
+                "_simpleAnimationPlayer");
+        NativeMethodInfoPtr__ctor_Public_Void_SimpleAnimationPlayer_0 = IL2CPP.GetIl2CppMethodByToken(
+            Il2CppClassPointerStore<SimpleAnimationInstaller>.NativeClassPtr, 100663313);
+        NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0 = IL2CPP.GetIl2CppMethodByToken(
+            Il2CppClassPointerStore<SimpleAnimationInstaller>.NativeClassPtr, 100663314);
+    }
+
+    public SimpleAnimationInstaller(IntPtr pointer)
+        : base(pointer)
+    {
+    }
+
+    // Properties
+    public unsafe SimpleAnimationPlayer _simpleAnimationPlayer
+    {
+        get
+        {
+            IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IntPtr intPtr2 = *(IntPtr*)((byte*)intPtr +
+                                        (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__simpleAnimationPlayer));
+            SimpleAnimationPlayer result;
+            if (intPtr2 == IntPtr.Zero)
+            {
+                result = null;
+            }
+            else
+            {
+                result = new SimpleAnimationPlayer(intPtr2);
+            }
+
+            return result;
+        }
+        set
+        {
+            IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
+            IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr,
+                (IntPtr)((byte*)intPtr + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__simpleAnimationPlayer)),
+                IL2CPP.Il2CppObjectBaseToPtr(value));
+        }
+    }
+}
