@@ -1,0 +1,5 @@
+namespace MELRERO.Animations.ApplicationBusinessRules;
+
+public interface IAnimationEventQueueController
+{
+}
