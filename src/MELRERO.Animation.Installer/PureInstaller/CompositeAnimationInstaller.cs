@@ -24,6 +24,10 @@ namespace MELRERO.Animations.Installer.PureInstaller
 
         public override void InstallBindings()
         { 
+            Container.BindInstance(_spriteRenderer).AsCached().NonLazy();
+            Container.BindInstance(_simpleAnimationPlayer).AsCached().NonLazy();
+            Container.BindInstance(_skeletonAnimation).AsCached().NonLazy();
+            Container.BindInstance(_meshRenderer).AsCached().NonLazy();
         }
     }
 

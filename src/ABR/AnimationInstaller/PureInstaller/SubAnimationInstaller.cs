@@ -24,6 +24,8 @@ public class SubAnimationInstaller : Installer<SimpleAnimationPlayer,UnityEngine
     /// <param name="subSimpleAnimationPlayer"></param>
     public SubAnimationInstaller(UnityEngine.GameObject imageObject, SimpleAnimationPlayer subSimpleAnimationPlayer)
     {
+        _imageObject = imageObject;
+        _subSimpleAnimationPlayer = subSimpleAnimationPlayer;
     }
 
     /// <summary>
