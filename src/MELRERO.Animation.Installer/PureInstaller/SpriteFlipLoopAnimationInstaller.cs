@@ -1,11 +1,6 @@
 using Il2CppInterop.Runtime;
-using Il2CppInterop.Runtime.InteropTypes;
 using UnityEngine;
 using Zenject;
-using Object = UnityEngine.Object;
-using Exception = System.Exception;
-using Type = System.Type;
-using Delegate = System.Delegate;
 using IntPtr = System.IntPtr;
 using MELRERO.Animations.FrameworksAndDrivers;
 
@@ -30,12 +25,12 @@ public class SpriteFlipLoopAnimationInstaller : Zenject.Installer<SimpleAnimatio
             get
             {
                 IntPtr value = default(IntPtr);
-                IL2CPP.il2cpp_field_static_get_value(NativeFieldInfoPtr___9, (void*)(&value));
+                IL2CPP.il2cpp_field_static_get_value(NativeFieldInfoPtr___9, &value);
                 return (value == IntPtr.Zero) ? null : new __c(value);
             }
             set
             {
-                IL2CPP.il2cpp_field_static_set_value(NativeFieldInfoPtr___9, (void*)IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)value));
+                IL2CPP.il2cpp_field_static_set_value(NativeFieldInfoPtr___9, (void*)IL2CPP.Il2CppObjectBaseToPtr(value));
             }
         }
 
@@ -44,12 +39,12 @@ public class SpriteFlipLoopAnimationInstaller : Zenject.Installer<SimpleAnimatio
             get
             {
                 IntPtr value = default(IntPtr);
-                IL2CPP.il2cpp_field_static_get_value(NativeFieldInfoPtr___9__3_0, (void*)(&value));
+                IL2CPP.il2cpp_field_static_get_value(NativeFieldInfoPtr___9__3_0, &value);
                 return (value == IntPtr.Zero) ? null : new Il2CppSystem.Action<InjectContext, SimpleAnimationPlayer>(value);
             }
             set
             {
-                IL2CPP.il2cpp_field_static_set_value(NativeFieldInfoPtr___9__3_0, (void*)IL2CPP.Il2CppObjectBaseToPtr((Il2CppObjectBase)value));
+                IL2CPP.il2cpp_field_static_set_value(NativeFieldInfoPtr___9__3_0, (void*)IL2CPP.Il2CppObjectBaseToPtr(value));
             }
         }
 
@@ -59,8 +54,7 @@ public class SpriteFlipLoopAnimationInstaller : Zenject.Installer<SimpleAnimatio
             : this(IL2CPP.il2cpp_object_new(Il2CppClassPointerStore<__c>.NativeClassPtr))
         {
             IntPtr exc = default(IntPtr);
-            IntPtr* ptr = (IntPtr*)(void*)null;
-            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, ref exc);
+            IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_0, IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref exc);
             Il2CppException.RaiseExceptionIfNecessary(exc);
         }
 
@@ -111,7 +105,7 @@ public class SpriteFlipLoopAnimationInstaller : Zenject.Installer<SimpleAnimatio
         set
         {
             IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-            IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, (IntPtr)((byte*)(void*)intPtr + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__spriteRenderer)), IL2CPP.Il2CppObjectBaseToPtr(value));
+            IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, (IntPtr)((byte*)intPtr + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__spriteRenderer)), IL2CPP.Il2CppObjectBaseToPtr(value));
         }
     }
 
@@ -125,7 +119,7 @@ public class SpriteFlipLoopAnimationInstaller : Zenject.Installer<SimpleAnimatio
         set
         {
             IntPtr intPtr = IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-            IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, (IntPtr)((byte*)(void*)intPtr + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__simpleAnimationPlayer)), IL2CPP.Il2CppObjectBaseToPtr(value));
+            IL2CPP.il2cpp_gc_wbarrier_set_field(intPtr, (IntPtr)((byte*)intPtr + (int)IL2CPP.il2cpp_field_get_offset(NativeFieldInfoPtr__simpleAnimationPlayer)), IL2CPP.Il2CppObjectBaseToPtr(value));
         }
     }
 
@@ -148,14 +142,13 @@ public class SpriteFlipLoopAnimationInstaller : Zenject.Installer<SimpleAnimatio
     {
         IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
         IntPtr exc = default(IntPtr);
-        IntPtr* ptr = (IntPtr*)(void*)null;
-        IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)ptr, ref exc);
+        IL2CPP.il2cpp_runtime_invoke(IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this), NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this), null, ref exc);
         Il2CppException.RaiseExceptionIfNecessary(exc);
     }
 
     static SpriteFlipLoopAnimationInstaller()
     {
-        Il2CppClassPointerStore<SpriteFlipLoopAnimationInstaller>.NativeClassPtr = (IL2CPP.GetIl2CppClass("MELRERO.Animation.Installer.dll", "MELRERO.Animations.Installer.PureInstaller", "SpriteFlipLoopAnimationInstaller"));
+        Il2CppClassPointerStore<SpriteFlipLoopAnimationInstaller>.NativeClassPtr = IL2CPP.GetIl2CppClass("MELRERO.Animation.Installer.dll", "MELRERO.Animations.Installer.PureInstaller", "SpriteFlipLoopAnimationInstaller");
         IL2CPP.il2cpp_runtime_class_init(Il2CppClassPointerStore<SpriteFlipLoopAnimationInstaller>.NativeClassPtr);
         NativeFieldInfoPtr__spriteRenderer = IL2CPP.GetIl2CppField(Il2CppClassPointerStore<SpriteFlipLoopAnimationInstaller>.NativeClassPtr, "_spriteRenderer");
         NativeFieldInfoPtr__simpleAnimationPlayer = IL2CPP.GetIl2CppField(Il2CppClassPointerStore<SpriteFlipLoopAnimationInstaller>.NativeClassPtr, "_simpleAnimationPlayer");
