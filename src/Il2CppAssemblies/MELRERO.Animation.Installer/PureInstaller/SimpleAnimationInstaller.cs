@@ -1,8 +1,6 @@
 using System;
 using Il2CppInterop.Common.Attributes;
 using Il2CppInterop.Runtime;
-using Il2CppInterop.Runtime.InteropTypes.Arrays;
-using Il2CppInterop.Runtime.Runtime;
 using MELRERO.Animations.FrameworksAndDrivers;
 
 namespace MELRERO.Animation.Installer.PureInstaller;
@@ -23,10 +21,10 @@ public class SimpleAnimationInstaller : Zenject.Installer<SimpleAnimationPlayer,
     {
         var array = stackalloc IntPtr[1];
         *array = IL2CPP.Il2CppObjectBaseToPtr(simpleAnimationPlayer);
-        IntPtr intPtr2 = IntPtr.Zero;
-        IntPtr intPtr = IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_SimpleAnimationPlayer_0,
-            IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)array, ref intPtr2);
-        Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+        IntPtr exc = IntPtr.Zero;
+        IL2CPP.il2cpp_runtime_invoke(NativeMethodInfoPtr__ctor_Public_Void_SimpleAnimationPlayer_0,
+            IL2CPP.Il2CppObjectBaseToPtrNotNull(this), (void**)array, ref exc);
+        Il2CppException.RaiseExceptionIfNecessary(exc);
     }
 
     [CallerCount(0)]
@@ -34,12 +32,12 @@ public class SimpleAnimationInstaller : Zenject.Installer<SimpleAnimationPlayer,
     public unsafe override void InstallBindings()
     {
         IL2CPP.Il2CppObjectBaseToPtrNotNull(this);
-        IntPtr intPtr2 = IntPtr.Zero;
-        IntPtr intPtr = IL2CPP.il2cpp_runtime_invoke(
+        IntPtr exc = IntPtr.Zero;
+        IL2CPP.il2cpp_runtime_invoke(
             IL2CPP.il2cpp_object_get_virtual_method(IL2CPP.Il2CppObjectBaseToPtr(this),
                 NativeMethodInfoPtr_InstallBindings_Public_Virtual_Void_0), IL2CPP.Il2CppObjectBaseToPtrNotNull(this),
-            null, ref intPtr2);
-        Il2CppException.RaiseExceptionIfNecessary(intPtr2);
+            null, ref exc);
+        Il2CppException.RaiseExceptionIfNecessary(exc);
     }
 
     static SimpleAnimationInstaller()
