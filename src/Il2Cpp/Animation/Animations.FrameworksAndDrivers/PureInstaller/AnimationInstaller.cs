@@ -21,7 +21,7 @@ public class AnimationInstaller : Installer<SimpleAnimationPlayer, SpriteRendere
 
     public override void InstallBindings() =>
         Container.Bind<AnimationTransitionList>()
-            .FromMethod(InjectContext
+            .FromMethod(context
                 => new AnimationTransitionList(0, _simpleAnimationPlayer, _spriteRenderer,
                     _animationTransitionListAsset.AnimationTransitionList));
 }
