@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Il2CppInterop.Runtime;
-using Il2CppInterop.Runtime.Runtime;
 using MELRERO.Animation.Installer.PureInstaller;
 using MELRERO.Animations.ApplicationBusinessRules;
 using MELRERO.Animations.FrameworksAndDrivers;

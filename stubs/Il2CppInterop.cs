@@ -8,8 +8,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Il2CppInterop.Runtime.InteropTypes;
-using Il2CppInterop.Runtime.InteropTypes.Arrays;
-using Il2CppInterop.Runtime.Runtime;
 
 namespace Il2CppInterop.Common.Attributes
 {
@@ -53,7 +51,7 @@ namespace Il2CppInterop.Runtime.InteropTypes
     }
 }
 
-namespace Il2CppInterop.Runtime.InteropTypes.Arrays
+namespace Il2CppInterop.Runtime
 {
     // The argument pointers that il2cpp_runtime_invoke hands to a method body, read by index.
     public readonly unsafe struct Il2CppArguments
@@ -67,20 +65,14 @@ namespace Il2CppInterop.Runtime.InteropTypes.Arrays
 
         public IntPtr this[int index] => (IntPtr)_arguments[index];
     }
-}
 
-namespace Il2CppInterop.Runtime.Runtime
-{
     // The game-side method bodies: each takes the object's pointer and the arguments.
     public static class Il2CppGameCode
     {
         public static readonly Dictionary<IntPtr, Action<IntPtr, Il2CppArguments>> Bodies =
             new Dictionary<IntPtr, Action<IntPtr, Il2CppArguments>>();
     }
-}
 
-namespace Il2CppInterop.Runtime
-{
     public static class Il2CppClassPointerStore<T>
     {
         public static IntPtr NativeClassPtr;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Il2CppInterop.Runtime;
-using Il2CppInterop.Runtime.InteropTypes.Arrays;
-using Il2CppInterop.Runtime.Runtime;
 using MELRERO.Animation.Installer.PureInstaller;
 using MELRERO.Animations.FrameworksAndDrivers;
 using MELRERO.Animations.Installer.PureInstaller;
